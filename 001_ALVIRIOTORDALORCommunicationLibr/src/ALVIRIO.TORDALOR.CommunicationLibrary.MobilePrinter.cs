@@ -66,12 +66,6 @@ namespace ALVIRIO.TORDALOR.CommunicationLibrary.MobilePrinter
         ERR_CORRECTION_2DCODE_PDF417_8 = 8
     }
     /// <summary>
-    /// Is called when printer status has changed.
-    /// </summary>
-    /// <param name="status">Printer status</param>
-    /// <returns>Every value other than zero</returns>
-    public delegate int FncCbStatus(uint status);
-    /// <summary>
     /// Bar code's HRI positions
     /// </summary>
     public enum HriPositionBarcode : byte
@@ -596,64 +590,6 @@ namespace ALVIRIO.TORDALOR.CommunicationLibrary.MobilePrinter
         /// Font data ROM ID
         /// </summary>
         GET_FFONT_ROM_ID = 356
-    }
-    /// <summary>
-    /// Printer status information
-    /// </summary>
-    public struct PrinterStatus
-    {
-        /// <summary>
-        /// Whether voltage is normal voltage(true:normal voltage,false:abnormal voltage)
-        /// </summary>
-        public bool Err_Voltage;
-        /// <summary>
-        /// Whether state is OK(true:The hardware error,false:All normal)
-        /// </summary>
-        public bool Err_Hardware;
-        /// <summary>
-        /// Whether head temperature is normal temperature(true:High head temperature,false:normal head temperature)
-        /// </summary>
-        public bool Err_HeadTemperature;
-        /// <summary>
-        /// Whether receipt or paper roll is empty(true:Behind paper or Out of roll paper,false:paper not empty)
-        /// </summary>
-        public bool Err_OutOfPaper;
-        /// <summary>
-        /// Whether mark paper jam is caused(true:mark-paper jam caused,false:all fine)
-        /// </summary>
-        public bool Err_MarkPaperJam;
-        /// <summary>
-        /// Whether cover is opened(true:cover is open,false:cover is closed)
-        /// </summary>
-        public bool Err_CoverOpen;
-        /// <summary>
-        /// Whether the feed switch is pressed(true:feed switch is pressed,false:feed switch is not pressed)
-        /// </summary>
-        public bool State_FeedSwitch;
-        /// <summary>
-        /// Whether paper is being feeded(true:paper is being feeded,false:paper is not being feeded)
-        /// </summary>
-        public bool State_PaperFeed;
-        /// <summary>
-        /// In paper receipt wait(true:wait,false:waited)
-        /// </summary>
-        public bool State_ReturnWaiting;
-        /// <summary>
-        /// During overriding memory(true:flash memory being overridden,false:FlashMemory not being overridden)
-        /// </summary>
-        public bool State_FlashMemoryRewriting;
-        /// <summary>
-        /// State of remaining batteries(0 to 100)
-        /// </summary>
-        public byte State_Battery;
-        /// <summary>
-        /// Whether the battery is abnormal(true:abnormal battery,falle:battery in normal state)
-        /// </summary>
-        public bool Err_Battery;
-        /// <summary>
-        /// Offline flag(true:set off-line,false:set on-line)
-        /// </summary>
-        public bool Err_Offline;
     }
     /// <summary>
     /// Reverses printed characters.

@@ -5,7 +5,7 @@ namespace ALVIRIO.TORDALOR.CommunicationLibrary.MobilePrinter
     /// <summary>
     /// The exception that is thrown for errors caused by printer.
     /// </summary>
-    public class PrinterException : Exception
+    public partial class PrinterException : Exception
     {
         /// <summary>
         /// Printer Manager error code

@@ -5,21 +5,11 @@ using System;
 
 namespace ALVIRIO.TORDALOR.CommunicationLibrary.MobilePrinter
 {
-    public class PrinterException : Exception
+    public partial class PrinterException : Exception
     {
-        /// <summary>
-        /// Exception carrying an ErrorCode, set only by the constructor.
-        /// </summary>
-        private ErrorCode error;
-
         public ErrorCode getErrorCode()
         {
-            return error;
-        }
-
-        public PrinterException(ErrorCode errorCode, string message) : base(message)
-        {
-            error = errorCode;
+            return errCode;
         }
     }
 }
