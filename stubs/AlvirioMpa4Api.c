@@ -88,7 +88,6 @@ int MpOpenW(const uint16_t *name, uint32_t *session_id)
     int result = port_open(&port, name, ERR_PARAM);
     if (result != SUCCESS) return result;
     write_timeout = response_timeout = lines_fed = 0;
-    drop_reply();
     *session_id = port.id;
     return SUCCESS;
 }

@@ -87,10 +87,10 @@ int DirectIOEx(int id, uint32_t write_length, const uint8_t *cmd, uint32_t *read
     (void)timeout;
     (void)option;
     SESSION(id);
-    char *hex = hex_of(cmd, cmd != NULL ? write_length : 0);
+    char *hex = hex_of(cmd, write_length);
     port_log(&port, "DIRECTIO %s", hex);
     free(hex);
-    for (uint32_t i = 0; cmd != NULL && i < write_length; i++)
+    for (uint32_t i = 0; i < write_length; i++)
     {
         if (cmd[i] == 0x0A)
         {
@@ -104,7 +104,7 @@ int DirectIOEx(int id, uint32_t write_length, const uint8_t *cmd, uint32_t *read
         }
     }
     /* The stand-in's wire is a loopback: what was sent is the reply. */
-    give_reply(cmd, cmd != NULL ? write_length : 0, read_length, data, read_flag);
+    give_reply(cmd, write_length, read_length, data, read_flag);
     return SUCCESS;
 }
 
