@@ -92,23 +92,28 @@ namespace PrinterLibraries.Tests
             Assert.Equal(3, port.Lines.Length);
         }
 
-        [Fact]
-        public void GetStatusDecodesEveryFlag()
+        [Theory]
+        [InlineData(0x00000001u, "Err_Voltage")]
+        [InlineData(0x00000002u, "Err_Hardware")]
+        [InlineData(0x00000004u, "Err_HeadTemperature")]
+        [InlineData(0x00000010u, "Err_OutOfPaper")]
+        [InlineData(0x00000040u, "Err_MarkPaperJam")]
+        [InlineData(0x00000080u, "Err_CoverOpen")]
+        [InlineData(0x00000100u, "State_FeedSwitch")]
+        [InlineData(0x00000400u, "State_PaperFeed")]
+        [InlineData(0x00000800u, "State_ReturnWaiting")]
+        [InlineData(0x00010000u, "State_FlashMemoryRewriting")]
+        [InlineData(0x00800000u, "Err_Battery")]
+        public void GetStatusReadsEachFlagFromItsOwnBit(uint bit, string flag)
         {
-            port.SetStatus("0x00F10DD7");
-            PrinterStatus all = printer.GetStatus();
-            Assert.True(all.Err_Voltage && all.Err_Hardware && all.Err_HeadTemperature && all.Err_OutOfPaper && all.Err_MarkPaperJam
-                && all.Err_CoverOpen && all.State_FeedSwitch && all.State_PaperFeed && all.State_ReturnWaiting
-                && all.State_FlashMemoryRewriting && all.Err_Battery);
-            Assert.Equal(7, all.State_Battery);
-            Assert.False(all.Err_Offline);
+            port.SetStatus(bit.ToString());
+            PrinterStatus status = printer.GetStatus();
 
-            port.SetStatus("0x00000008");
-            PrinterStatus none = printer.GetStatus();
-            Assert.False(none.Err_Voltage || none.Err_Hardware || none.Err_HeadTemperature || none.Err_OutOfPaper
-                || none.Err_MarkPaperJam || none.Err_CoverOpen || none.State_FeedSwitch || none.State_PaperFeed
-                || none.State_ReturnWaiting || none.State_FlashMemoryRewriting || none.Err_Battery || none.Err_Offline);
-            Assert.Equal(0, none.State_Battery);
+            foreach (var field in typeof(PrinterStatus).GetFields())
+            {
+                if (field.FieldType == typeof(bool)) Assert.True(field.Name == flag == (bool)field.GetValue(status), field.Name);
+            }
+            Assert.Equal(0, status.State_Battery);
         }
 
         [Theory]
@@ -118,6 +123,7 @@ namespace PrinterLibraries.Tests
         [InlineData(0x00400000u, 4)]
         [InlineData(0x00500000u, 5)]
         [InlineData(0x00600000u, 6)]
+        [InlineData(0x00700000u, 7)]
         public void GetStatusBuildsBatteryFromThreeBits(uint word, int battery)
         {
             port.SetStatus(word.ToString());
