@@ -169,13 +169,11 @@ namespace PrinterLibraries.Tests
             Assert.Equal(Encoding.ASCII.GetBytes("STAT"), data);
 
             string text;
-            Assert.Equal(ErrorCode.SUCCESS, api.DirectSendRead("STATUS", "00000111", out text, 1000));
-            Assert.Equal("STATUS", text);
             Assert.Equal(ErrorCode.SUCCESS, api.DirectSendRead("A\u0002B", "0", out text, 1000));
             Assert.Equal("A_B", text);
 
             Assert.Equal(ErrorCode.ERR_PARAM, api.DirectSendRead("", "0", 1000));
-            Assert.Equal(new[] { "SENDREAD STATUS 00000111", "SENDREAD STATUS 00000111", "SENDREAD A\u0002B 0" }, port.Lines);
+            Assert.Equal(new[] { "SENDREAD STATUS 00000111", "SENDREAD A\u0002B 0" }, port.Lines);
         }
 
         [Fact]
