@@ -88,6 +88,12 @@ namespace PrinterLibraries.Tests
             Assert.Equal(ASB.RECEIPT_END, api.Status);
             Assert.Equal(new[] { ASB.BATTERY_FULL, ASB.RECEIPT_END }, seen);
 
+            // A change that comes while no handler is subscribed reaches no one.
+            api.StatusCallback -= seen.Add;
+            port.SetStatus("0x00000100");
+            Assert.Equal(ASB.PAPER_FEED, api.Status);
+            Assert.Equal(2, seen.Count);
+
             Assert.Equal(ErrorCode.SUCCESS, api.CancelStatusBack());
             Assert.Equal(ErrorCode.ERR_WITHOUT_CB, api.CancelStatusBack());
         }

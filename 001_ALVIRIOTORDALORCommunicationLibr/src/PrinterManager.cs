@@ -17,9 +17,10 @@ namespace ALVIRIO.TORDALOR.CommunicationLibrary.MobilePrinter
         /// <param name="status">Printer status which has ocurred during callback execution.</param>
         public delegate void StatusCallbackHandler(PrinterStatus status);
         /// <summary>
-        /// Object used to synchronise when PrinterManager methods are used from multiple threads
+        /// Object used to synchronise when PrinterManager methods are used from multiple threads;
+        /// static like the session it guards, so every instance shares it
         /// </summary>
-        private object syncObject = new object();
+        private static object syncObject = new object();
 
         #region Events
         /// <summary>

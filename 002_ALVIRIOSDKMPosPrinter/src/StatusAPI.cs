@@ -142,7 +142,8 @@ namespace ALVIRIO.SDK.MPosPrinter
             ASB stat = SetReturnStatus(status);
 
             // 受け取ったデリゲートハンドルにステータスを渡す
-            StatusCallback(stat);
+            // A status that comes while no handler is subscribed is dropped.
+            StatusCallback?.Invoke(stat);
 
             // This value goes back to the driver and is 0 whatever the handlers do.
             return (0);

@@ -10,8 +10,8 @@ namespace ALVIRIO.SDK.MPosPrinter
     /// </summary>
     public partial class StatusAPI
     {
-        /// <summary>排他制御用オブジェクト</summary>
-        private Object syncObject = new Object();
+        /// <summary>排他制御用オブジェクト (static like the session id it guards)</summary>
+        private static Object syncObject = new Object();
 
         #region 内部処理メソッド
 
@@ -44,7 +44,9 @@ namespace ALVIRIO.SDK.MPosPrinter
                 try
                 {
                     // A positive return is the new session id; a negative one is an ErrorCode.
-                    err = (ErrorCode)DllLoad.OpenMonPrinterW((int)type, name);
+                    // A session opened by another thread while this one waited keeps ERR_OPENED.
+                    if (sessionId == 0)
+                        err = (ErrorCode)DllLoad.OpenMonPrinterW((int)type, name);
                     // For example, a return of 3 stores sessionId 3 and reports SUCCESS.
                     if (err > 0)
                     {
