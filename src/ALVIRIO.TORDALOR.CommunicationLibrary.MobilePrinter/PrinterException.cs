@@ -40,7 +40,7 @@ namespace ALVIRIO.TORDALOR.CommunicationLibrary.MobilePrinter
         /// using the ErrorCode and a default message
         /// </summary>
         /// <param name="errCode">Printer Manager error code</param>
-        public PrinterException(ErrorCode errCode) : base((Enum.GetName(typeof(ErrorCode), errCode)))
+        public PrinterException(ErrorCode errCode) : base(Enum.GetName(typeof(ErrorCode), errCode))
         {
             // The message is the enum member name. For a code that is not defined in ErrorCode,
             // Enum.GetName returns null and the base default message is used.

@@ -1361,8 +1361,7 @@ namespace ALVIRIO.TORDALOR.CommunicationLibrary.MobilePrinter
         /// </summary>
         private PrinterStatus GetStatusClass(UInt32 nStatus)
         {
-            PrinterStatus status;
-            status = new PrinterStatus();
+            PrinterStatus status = new PrinterStatus();
 
             // A raw status of 0 is treated as offline, with every other flag cleared and the
             // battery level set to 0.
@@ -1385,16 +1384,16 @@ namespace ALVIRIO.TORDALOR.CommunicationLibrary.MobilePrinter
             else
             {
                 // Each flag is one bit of the raw value. Bits 3, 5, 9 and 12 to 15 are not mapped.
-                status.Err_Voltage = (((nStatus & 0x00000001) == 0) ? false : true);
-                status.Err_Hardware = (((nStatus & 0x00000002) == 0) ? false : true);
-                status.Err_HeadTemperature = (((nStatus & 0x00000004) == 0) ? false : true);
-                status.Err_OutOfPaper = (((nStatus & 0x00000010) == 0) ? false : true);
-                status.Err_MarkPaperJam = (((nStatus & 0x00000040) == 0) ? false : true);
-                status.Err_CoverOpen = (((nStatus & 0x00000080) == 0) ? false : true);
-                status.State_FeedSwitch = (((nStatus & 0x00000100) == 0) ? false : true);
-                status.State_PaperFeed = (((nStatus & 0x00000400) == 0) ? false : true);
-                status.State_ReturnWaiting = (((nStatus & 0x00000800) == 0) ? false : true);
-                status.State_FlashMemoryRewriting = (((nStatus & 0x00010000) == 0) ? false : true);
+                status.Err_Voltage = (nStatus & 0x00000001) != 0;
+                status.Err_Hardware = (nStatus & 0x00000002) != 0;
+                status.Err_HeadTemperature = (nStatus & 0x00000004) != 0;
+                status.Err_OutOfPaper = (nStatus & 0x00000010) != 0;
+                status.Err_MarkPaperJam = (nStatus & 0x00000040) != 0;
+                status.Err_CoverOpen = (nStatus & 0x00000080) != 0;
+                status.State_FeedSwitch = (nStatus & 0x00000100) != 0;
+                status.State_PaperFeed = (nStatus & 0x00000400) != 0;
+                status.State_ReturnWaiting = (nStatus & 0x00000800) != 0;
+                status.State_FlashMemoryRewriting = (nStatus & 0x00010000) != 0;
 
                 // Bits 20, 21 and 22 form a three-bit battery value weighted 1, 2 and 4. For
                 // example, a raw value of 0x00600000 (bits 21 and 22 set) gives 2 + 4 = 6.
@@ -1449,7 +1448,7 @@ namespace ALVIRIO.TORDALOR.CommunicationLibrary.MobilePrinter
                     }
                 }
 
-                status.Err_Battery = (((nStatus & 0x00800000) == 0) ? false : true);
+                status.Err_Battery = (nStatus & 0x00800000) != 0;
                 // Any nonzero raw status counts as online, whatever its error bits are.
                 status.Err_Offline = false;
             }
