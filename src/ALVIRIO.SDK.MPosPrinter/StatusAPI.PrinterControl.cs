@@ -40,7 +40,7 @@ namespace ALVIRIO.SDK.MPosPrinter
             {
                 // The lock is released in finally, so it is freed even when the native call
                 // throws.
-                System.Threading.Monitor.Enter(syncObject);
+                Monitor.Enter(syncObject);
                 try
                 {
                     // A positive return is the new session id; a negative one is an ErrorCode.
@@ -66,13 +66,13 @@ namespace ALVIRIO.SDK.MPosPrinter
                 }
                 finally
                 {
-                    System.Threading.Monitor.Exit(syncObject);
+                    Monitor.Exit(syncObject);
                 }
             }
 
             // Any non-zero result is kept in LastError, including ERR_OPENED from the skipped
             // path.
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -106,7 +106,7 @@ namespace ALVIRIO.SDK.MPosPrinter
 
             // The id is cleared only on success. After a failed close, IsValid stays true and
             // later calls still use the old id.
-            if (err == 0)
+            if (err == ErrorCode.SUCCESS)
                 sessionId = 0;
             else
                 lastError = err;
@@ -134,7 +134,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -162,7 +162,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -198,7 +198,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -234,7 +234,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // Core has resized readData on success, so this is the returned byte count rather
                 // than 4096.
                 readLength = (UInt32)readData.Length;
-                if (err == 0)
+                if (err == ErrorCode.SUCCESS)
                 {
                     byte[] retData = new byte[readLength];
                     while (readLength-- > 0)
@@ -246,7 +246,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                         i++;
                     }
                     // Bytes above 0x7F decode as '?'.
-                    data = Encoding.ASCII.GetString(retData); /* [csharp] Trimしていないデータ。*/
+                    data = Encoding.ASCII.GetString(retData); /* Trimしていないデータ。*/
                 }
             }
             catch
@@ -255,7 +255,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 err = ErrorCode.ERR_ABORT;
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -289,7 +289,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -312,7 +312,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -347,7 +347,7 @@ namespace ALVIRIO.SDK.MPosPrinter
             else
                 err = ErrorCode.ERR_PARAM;
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -368,7 +368,7 @@ namespace ALVIRIO.SDK.MPosPrinter
             }
 
             // The delegate is dropped only after the driver confirms the cancellation.
-            if (err == 0)
+            if (err == ErrorCode.SUCCESS)
             {
                 if (callback != null)
                     callback = null;
@@ -395,7 +395,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -424,14 +424,14 @@ namespace ALVIRIO.SDK.MPosPrinter
             {
                 // When type is true the index is offset by 128; for example, ROLL_FEED_LINES 20 is
                 // sent as 148. When false, 20 is sent unchanged.
-                err = (ErrorCode)DllLoad.GetCounter(sessionId, type ? (UInt16)(((Int32)index) + 128) : (UInt16)((Int32)index), ref data);
+                err = (ErrorCode)DllLoad.GetCounter(sessionId, type ? (UInt16)((Int32)index + 128) : (UInt16)index, ref data);
             }
             catch
             {
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -464,7 +464,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -489,14 +489,14 @@ namespace ALVIRIO.SDK.MPosPrinter
             {
                 // No offset is applied here; the enum value is sent as is, unlike GetCounter with
                 // type true.
-                err = (ErrorCode)DllLoad.ResetCounter(sessionId, (UInt16)((Int32)index));
+                err = (ErrorCode)DllLoad.ResetCounter(sessionId, (UInt16)index);
             }
             catch
             {
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -526,7 +526,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -562,7 +562,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -593,7 +593,7 @@ namespace ALVIRIO.SDK.MPosPrinter
             try
             {
                 err = (ErrorCode)DllLoad.GetPrnCapability(sessionId, id, ref bSize, h.AddrOfPinnedObject());
-                if (err == 0)
+                if (err == ErrorCode.SUCCESS)
                 {
                     data = new Byte[bSize];
                     // Exactly bSize bytes are copied. For example, a returned length of 8 gives an
@@ -613,7 +613,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 h.Free(); // ピン留め解除
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -640,7 +640,7 @@ namespace ALVIRIO.SDK.MPosPrinter
             try
             {
                 err = (ErrorCode)DllLoad.GetPrnCapability(sessionId, id, ref bSize, h.AddrOfPinnedObject());
-                if (err == 0)
+                if (err == ErrorCode.SUCCESS)
                 {
                     // The same length rule applies as in the byte overload. The bytes are then
                     // decoded as ASCII, so bytes above 0x7F become '?'.
@@ -662,7 +662,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 h.Free(); // ピン留め解除
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -691,7 +691,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -721,7 +721,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -749,7 +749,7 @@ namespace ALVIRIO.SDK.MPosPrinter
 
                 err = DirectSendReadCore(cmdName, readType, ref tempData, timeout, true);
                 readLength = (UInt32)tempData.Length;
-                if (err == 0)
+                if (err == ErrorCode.SUCCESS)
                 {
                     if (readLength != 0)
                     {
@@ -773,7 +773,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -802,7 +802,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 // 例外処理（なし）
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -844,7 +844,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 h.Free(); // ピン留め解除
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -881,7 +881,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 h.Free(); // ピン留め解除
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -930,7 +930,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 {
                     err = (ErrorCode)DllLoad.DirectIOEx(sessionId, (uint)writeData.Length, hw.AddrOfPinnedObject(), ref readLength, hr.AddrOfPinnedObject(), (uint)timeout, readFlag, option);
                 }
-                if (err == 0)
+                if (err == ErrorCode.SUCCESS)
                 {
                     // Resize happens only on success. For example, a 4096-byte buffer with 12
                     // bytes returned becomes a new 12-byte array, replacing the caller's
@@ -949,7 +949,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 hr.Free(); // ピン留め解除
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;
@@ -982,7 +982,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 {
                     err = (ErrorCode)DllLoad.DirectSendReadW(sessionId, commandName, readType, ref readLength, h.AddrOfPinnedObject(), (uint)timeout, readFlag);
                 }
-                if (err == 0)
+                if (err == ErrorCode.SUCCESS)
                 {
                     // On success, the array is replaced by a new one sized to the returned byte
                     // count.
@@ -998,7 +998,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 h.Free(); // ピン留め解除
             }
 
-            if (err != 0)
+            if (err != ErrorCode.SUCCESS)
                 lastError = err;
 
             return err;

@@ -93,7 +93,7 @@ namespace ALVIRIO.SDK.MPosPrinter
         {
             get
             {
-                return ((ErrorCode)lastError);
+                return lastError;
             }
         }
 
@@ -118,7 +118,7 @@ namespace ALVIRIO.SDK.MPosPrinter
                 }
                 // Failure does not show in the returned value; only LastError changes. LastError
                 // is never cleared on success, so it can hold an older error.
-                if (err != 0)
+                if (err != ErrorCode.SUCCESS)
                 {
                     lastError = err;
                 }
@@ -158,8 +158,7 @@ namespace ALVIRIO.SDK.MPosPrinter
         {
             // This is a plain cast, so bits pass through unchanged, including any not named in
             // ASB.
-            ASB retStatus = (ASB)dwStatus;
-            return (retStatus);
+            return (ASB)dwStatus;
         }
         #endregion
     }
